@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Common
+{
+    using GoogleMobileAds.Api;
+
+    internal interface IGoogleMobileAdsBannerClient
+    {
+        void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+        void LoadAd(AdRequest request);
+        void ShowBannerView();
+        void HideBannerView();
+        void DestroyBannerView();
+    }
+}
