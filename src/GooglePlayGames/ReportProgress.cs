@@ -1,4 +1,3 @@
-using GooglePlayGames.Native.PInvoke;
 using System;
 
 namespace GooglePlayGames

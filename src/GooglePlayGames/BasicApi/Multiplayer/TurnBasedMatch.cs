@@ -1,0 +1,6 @@
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+    public class TurnBasedMatch
+    {
+    }
+}
