@@ -30,7 +30,7 @@ public class DriftDetector : MonoBehaviour
 		if (velocity.magnitude > minSpeed && angle > minAngle) {
 			driftTime += Time.deltaTime;
 			int multiplier = 1 + (int)(driftTime / secondsPerMultiplier);
-			float points = angle * velocity.magnitude * multiplier * Time.deltaTime;
+			float points = Mathf.RoundToInt (angle * velocity.magnitude * multiplier * Time.deltaTime);
 			currentDrift += points;
 			totalDrift += points;
 			driftText.text = string.Format ("{0:0,0}", currentDrift);
