@@ -17,7 +17,7 @@ public struct ObscuredFloat
 
 public static class ObscuredPrefs
 {
-	public static string path = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData), "ObscuredPrefs.txt");
+	public static string path = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "ObscuredPrefs.txt");
 
 	static Dictionary<string, string> Read () => File.Exists (path) ? File.ReadLines (path).Select (l => l.Split ('=', 2)).ToDictionary (p => p [0], p => p [1]) : new Dictionary<string, string> ();
 
@@ -25,7 +25,6 @@ public static class ObscuredPrefs
 	{
 		var prefs = Read ();
 		prefs [key] = value.ToString ();
-		Directory.CreateDirectory (Path.GetDirectoryName (path));
 		File.WriteAllLines (path, prefs.Select (p => p.Key + "=" + p.Value));
 	}
 
