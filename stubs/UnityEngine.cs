@@ -201,12 +201,13 @@ public static class Engine
 		coroutines.RemoveAll (c => !GameObject.all.Contains (c.owner.gameObject));
 		foreach (var c in coroutines.Where (c => c.until <= time).ToList ())
 			Resume (c);
-		var behaviours = GameObject.all.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ();
+		var components = GameObject.all.SelectMany (g => g.components).ToList ();
+		var behaviours = components.OfType<MonoBehaviour> ().ToList ();
 		foreach (var b in behaviours.Where (b => b.enabled && !b.started).ToList ()) {
 			b.started = true;
 			Call (b, "Start");
 		}
-		var colliders = GameObject.all.SelectMany (g => g.components).OfType<Collider> ().ToList ();
+		var colliders = components.OfType<Collider> ().ToList ();
 		foreach (var body in colliders.Where (c => !c.isTrigger))
 			foreach (var trigger in colliders.Where (c => c.isTrigger))
 				if (Vector3.Distance (body.transform.position, trigger.transform.position) <= body.radius + trigger.radius)

@@ -61,6 +61,7 @@ public static class Race
 		Load (args.Length > 0 ? args [0] : "Level01");
 		Input.axes ["Vertical"] = 1f;
 		Input.axes ["Horizontal"] = 1f;
+		Canvas gameOver = GameObject.Find ("GameOverCanvas").GetComponent<Canvas> ();
 		string countdown = "", clock = null;
 		for (int frame = 0; frame < 3000; frame++) {
 			Engine.RunFrame (1f / 32f);
@@ -68,7 +69,7 @@ public static class Race
 				Console.WriteLine (countdown);
 			if (clock == null && Show ("FinalScoreText").text != "")
 				Console.WriteLine (clock = Show ("Timer").text);
-			if (GameObject.Find ("GameOverCanvas").GetComponent<Canvas> ().enabled) {
+			if (gameOver.enabled) {
 				foreach (string text in new[] { "FinalDriftScoreText", "FinalTimeBonusText", "FinalScoreText", "BestScoreText", "NewText" })
 					Console.WriteLine (text + ": " + Show (text).text);
 				Console.WriteLine ("Game over");
