@@ -29,7 +29,7 @@ public class WrongWayScript : MonoBehaviour
 	void DetectIfCarIsUpsideDown ()
 	{
 
-				if (Mathf.Abs (transform.rotation.eulerAngles.z) > 100f && Mathf.Abs (transform.rotation.eulerAngles.z) < 340) {
+				if (Mathf.Abs (transform.rotation.eulerAngles.z) > 100f && Mathf.Abs (transform.rotation.eulerAngles.z) < 260) {
 						carUpsideDownTotalTime += Time.deltaTime;
 
 						if (carUpsideDownTotalTime > 2f) {
