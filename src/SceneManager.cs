@@ -11,8 +11,8 @@ public class SceneManager : MonoBehaviour
 		public int timeBonusMultiplier = 10000;
 
 
-		private bool flag = true;
-		private bool testFlag = true;
+		private bool isLevelRunning = true;
+		private bool mustFindCar = true;
 
 		private int maxFinishTime;
 
@@ -85,32 +85,32 @@ public class SceneManager : MonoBehaviour
 	
 		void Update ()
 		{
-				if (testFlag) {
+				if (mustFindCar) {
 						myCar = GameObject.FindGameObjectWithTag ("Car");
 						myDrift = myCar.GetComponent<DriftDetector> ();
-						testFlag = false;
+						mustFindCar = false;
 				}
 				// IF CAR COMPLETES THE LAPS
-				if ((myCheckPointList.getCurrentLap () - 1 == numberOfLaps) && flag) {
-						print (flag);
+				if ((myCheckPointList.getCurrentLap () - 1 == numberOfLaps) && isLevelRunning) {
+						print (isLevelRunning);
 						
-						float timeExcedeed = approxFinishTime - myTimer.getCurrentTime ();
-						float maxTimeExceeeder = maxFinishTime - myTimer.getCurrentTime ();
+						float timeLeft = approxFinishTime - myTimer.getCurrentTime ();
+						float maxTimeLeft = maxFinishTime - myTimer.getCurrentTime ();
 
-						if (timeExcedeed < 0) {
-								if (maxTimeExceeeder < 0) {
-										timeExcedeed = maxTimeExceeeder;
+						if (timeLeft < 0) {
+								if (maxTimeLeft < 0) {
+										timeLeft = maxTimeLeft;
 										myFinalTimeBonusText.color = colorRed;
 
 								} else {
-										timeExcedeed = 0;
+										timeLeft = 0;
 										myFinalTimeBonusText.color = colorYellow;
 
 								}
 
 						}
 
-						myFinalTimeBonus = timeExcedeed * timeBonusMultiplier;
+						myFinalTimeBonus = timeLeft * timeBonusMultiplier;
 
 						myFinalDriftScore = myDrift.getTotalDrift ();
 
@@ -131,7 +131,7 @@ public class SceneManager : MonoBehaviour
 
 						setBestScore (totalScore);
 			
-						flag = false;
+						isLevelRunning = false;
 						finishLevel ();
 				}
 		}
