@@ -4,8 +4,8 @@ using UnityEngine.UI;
 
 public class WrongWayScript : MonoBehaviour
 {
-	int newFlag;
-	int oldFlag;
+	int lastCheckPoint;
+	int previousCheckPoint;
 
 	Text wrongWayText;
 
@@ -46,12 +46,12 @@ public class WrongWayScript : MonoBehaviour
 	{
 		if (col.CompareTag ("CheckPoint") && Application.loadedLevelName!="LevelBonus") {
 			
-			if (int.Parse (col.name.Replace ("CheckPoint", string.Empty)) != newFlag) {
+			if (int.Parse (col.name.Replace ("CheckPoint", string.Empty)) != lastCheckPoint) {
 						
-					oldFlag = newFlag;
-				newFlag = int.Parse (col.name.Replace ("CheckPoint", string.Empty));
+					previousCheckPoint = lastCheckPoint;
+				lastCheckPoint = int.Parse (col.name.Replace ("CheckPoint", string.Empty));
 
-				if (newFlag < oldFlag && newFlag != 0) {
+				if (lastCheckPoint < previousCheckPoint && lastCheckPoint != 0) {
 
 
 								StartCoroutine (BeginFade ());
