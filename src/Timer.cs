@@ -56,10 +56,10 @@ public class Timer : MonoBehaviour
 			myControl.enabled = true;
 			currentTime += Time.deltaTime;
 			int minutes = ((int)currentTime / 60);
-			int seconds1 = ((int)currentTime % 60);
+			int seconds = ((int)currentTime % 60);
 			int hseconds = ((int)(currentTime * 100) % 100);
 
-			textTime = string.Format ("{0:00}:{1:00}:{2:000}", minutes, seconds1, hseconds);
+			textTime = string.Format ("{0:00}:{1:00}:{2:000}", minutes, seconds, hseconds);
 		}
 
 	}
